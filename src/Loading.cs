@@ -1,0 +1,41 @@
+using UnityEngine;
+using System.Collections;
+
+/// <summary>
+/// Shows one entry while scene 1 loads and swaps to the other when loading finishes.
+/// </summary>
+public class Loading : MonoBehaviour {
+	public Transform[] loadEnter;
+	public Transform LoadBar;
+	private AsyncOperation async = null;
+
+	// Use this for initialization
+	void Start () {
+		loadEnter[1].localScale=new Vector3(0,0,0);
+		loadEnter[0].localScale=new Vector3(1,1,1);
+		StartCoroutine(Load());
+	}
+
+
+	IEnumerator Load(){
+
+		async=Application.LoadLevelAsync(1);
+		yield return async;
+		loadEnter[0].localScale=new Vector3(0,0,0);
+		loadEnter[1].localScale=new Vector3(1,1,1);
+
+	}
+
+
+	void OnDestroy(){
+
+		async = null; 
+
+	}
+	// Update is called once per frame
+	void Update () {
+		// Bar width grows with progress, up to 502 units when progress reaches 1.
+		LoadBar.localScale=new Vector3(async.progress*502,41,0);
+	}
+
+}
