@@ -245,7 +245,7 @@ public class Scene {
 			string[] targets={"Start","Levels","Tanks","Settings"};
 			for(int i=0;i<targets.Length;i++){
 				menu.scaleTrans[i]=Child(root,targets[i]).transform;
-				menu.scaleTrans[i].localScale=new Vector3(0,0,0);
+				menu.scaleTrans[i].localScale=Vector3.zero;
 				Off(menu.scaleTrans[i].gameObject.AddComponent<TweenScale>());
 			}
 			break;

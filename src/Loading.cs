@@ -11,8 +11,8 @@ public class Loading : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-		loadEnter[1].localScale=new Vector3(0,0,0);
-		loadEnter[0].localScale=new Vector3(1,1,1);
+		loadEnter[1].localScale=Vector3.zero;
+		loadEnter[0].localScale=Vector3.one;
 		StartCoroutine(Load());
 	}
 
@@ -21,8 +21,8 @@ public class Loading : MonoBehaviour {
 
 		async=Application.LoadLevelAsync(1);
 		yield return async;
-		loadEnter[0].localScale=new Vector3(0,0,0);
-		loadEnter[1].localScale=new Vector3(1,1,1);
+		loadEnter[0].localScale=Vector3.zero;
+		loadEnter[1].localScale=Vector3.one;
 
 	}
 

@@ -39,7 +39,7 @@ public class JobTests {
 		s.Frame();
 		Assert.Equal(1,Application.loadedLevel);
 		Assert.Equal(new Vector3(502,41,0),loading.LoadBar.localScale);
-		Assert.Equal(new Vector3(0,0,0),loading.loadEnter[0].localScale);
+		Assert.Equal(Vector3.zero,loading.loadEnter[0].localScale);
 		Assert.Equal(Vector3.one,loading.loadEnter[1].localScale);
 	}
 
