@@ -35,7 +35,7 @@ public class Levels : MonoBehaviour {
 			pageSprite[1].color=new Color(1,1,1,0.3f);
 		}else{
 			pageCollider[1].enabled=true;
-			pageSprite[1].color=new Color(1,1,1,1f);
+			pageSprite[1].color=Color.white;
 		}
 
 		if(currentLevelPage==0){
@@ -43,7 +43,7 @@ public class Levels : MonoBehaviour {
 			pageSprite[0].color=new Color(1,1,1,0.3f);
 		}else{
 			pageCollider[0].enabled=true;
-			pageSprite[0].color=new Color(1,1,1,1f);
+			pageSprite[0].color=Color.white;
 		}
 
 
@@ -100,7 +100,7 @@ public class Levels : MonoBehaviour {
 			if(i==NPCManager.currentWaveNum-1-currentLevelPage*10){
 				levelBack[i].spriteName="UI_Button_RectangleBackground_White";
 				levelLabel[i].transform.localScale=new Vector3(55,55,1);
-				levelLabel[i].color=new Color(1,1,1);
+				levelLabel[i].color=Color.white;
 			}else{
 				levelBack[i].spriteName="UI_Button_RectangleBackground";
 				levelLabel[i].color=new Color(0.2f,0.5f,1);
@@ -121,8 +121,8 @@ public class Levels : MonoBehaviour {
 	void ChangeWave(){
 		if(UIManager.level[currentLevelPage*10]==1){
 			enterButton.enabled=true;
-			enderSlicedSprite.color=new Color(1,1,1,1);
-			enderSprite.color=new Color(1,1,1,1);
+			enderSlicedSprite.color=Color.white;
+			enderSprite.color=Color.white;
 			NPCManager.currentWaveNum=currentLevelPage*10+1;
 		}else if(UIManager.level[currentLevelPage*10]==0){
 			enterButton.enabled=false;

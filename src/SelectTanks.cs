@@ -27,14 +27,14 @@ public class SelectTanks : MonoBehaviour {
 			tankPageSprite[1].color=new Color(1,1,1,0.3f);
 		}else{
 			tankPageCollider[1].enabled=true;
-			tankPageSprite[1].color=new Color(1,1,1,1f);
+			tankPageSprite[1].color=Color.white;
 		}
 		if(currentTankPage==0){
 			tankPageCollider[0].enabled=false;
 			tankPageSprite[0].color=new Color(1,1,1,0.3f);
 		}else{
 			tankPageCollider[0].enabled=true;
-			tankPageSprite[0].color=new Color(1,1,1,1f);
+			tankPageSprite[0].color=Color.white;
 		}
 
 

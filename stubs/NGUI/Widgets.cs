@@ -4,7 +4,7 @@ using UnityEngine;
 
 public class UIWidget : MonoBehaviour
 {
-	public Color color = new Color(1, 1, 1, 1);
+	public Color color = Color.white;
 	public float alpha { get { return color.a; } set { color.a = value; } }
 }
 
